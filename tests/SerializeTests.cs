@@ -5,6 +5,7 @@ using Cmain;
 using Welnoren;
 using Xunit;
 
+// The parts keep their state in static fields and pump window messages, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
