@@ -23,6 +23,7 @@ namespace Tests
             Assert.Equal("true", OprtLanguage.favSerializer(phrases, file));
             Dictionary<string, Dictionary<string, string>> back = OprtLanguage.favDeserialize(file).myDic;
             Assert.Equal(phrases.myDic, back);
+            Assert.Null(OprtLanguage.favDeserialize(file + ".missing"));
         }
 
         [Fact]
@@ -60,6 +61,11 @@ namespace Tests
 
             string other = Path.GetTempFileName();
             File.WriteAllText(other, "not a thesaurus");
+            Assert.Null(ConvertThesaurus.loadThesaurusLibrary(other));
+
+            ContentH foreign = new ContentH();
+            foreign.reserveParsList.Add(new System.Text.StringBuilder("not a thesaurus type"));
+            Assert.Equal("true", ConvertThesaurus.saveThesaurusLibrary(foreign, other));
             Assert.Null(ConvertThesaurus.loadThesaurusLibrary(other));
         }
     }

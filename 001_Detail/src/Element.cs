@@ -13,11 +13,12 @@ namespace Detail
 
         public static void  Load()
         {
+            System.IO.FileStream fs = null;
             try
             {
                 if (System.IO.File.Exists(Application.StartupPath + "\\help.dat"))
                 {
-                    System.IO.FileStream fs = new System.IO.FileStream(Application.StartupPath + "\\help.dat", System.IO.FileMode.OpenOrCreate);
+                    fs = new System.IO.FileStream(Application.StartupPath + "\\help.dat", System.IO.FileMode.OpenOrCreate);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     // The binder must be set before Deserialize, since it limits which types the
                     // stream may create.
@@ -29,6 +30,10 @@ namespace Detail
                 }
             }
             catch { }
+            finally
+            {
+                if (fs != null) fs.Close();
+            }
         }
         /// <summary>
         /// 开启帮助模式

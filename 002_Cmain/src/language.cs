@@ -76,6 +76,7 @@ namespace Cmain{
 				}
 				rett1 = 1;
 			}catch (Exception ex) {
+				_mySet1 = null;
 				rett1 = -1;
 				MessageBox.Show(ex.ToString());
 			}

@@ -102,6 +102,7 @@ namespace Welnoren
 				myFileStream = new System.IO.FileStream(lsfile1,System.IO.FileMode.Open);
 
 				System.Runtime.Serialization.IFormatter lsFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				lsFormatter.Binder = new ThesaurusBinder();
 
 				lsch1 = (ContentH)lsFormatter.Deserialize(myFileStream);
 
@@ -115,6 +116,22 @@ namespace Welnoren
 				if(myFileStream != null) myFileStream.Close();
 			}
 			rett1 = 1;
+		}
+
+		/**Allows only the types a thesaurus holds: this assembly's, and the Hashtable and ArrayList of their fields*/
+		private sealed class ThesaurusBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type found = Type.GetType(typeName + ", " + assemblyName, false);
+				if(found != null && (found.Assembly == typeof(ContentH).Assembly
+					|| found == typeof(System.Collections.Hashtable)
+					|| found == typeof(System.Collections.ArrayList)))
+				{
+					return found;
+				}
+				throw new System.Runtime.Serialization.SerializationException("Type not allowed: " + typeName);
+			}
 		}
 
 	}//end类###############
