@@ -1,6 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using Cmain;
 using Welnoren;
 using Xunit;
@@ -24,6 +26,19 @@ namespace Tests
             Dictionary<string, Dictionary<string, string>> back = OprtLanguage.favDeserialize(file).myDic;
             Assert.Equal(phrases.myDic, back);
             Assert.Null(OprtLanguage.favDeserialize(file + ".missing"));
+
+            // loadThread tells of the failure in a modal message box, which disables the other
+            // forms until a user closes it; close it here as the user would.
+            Form box = null;
+            while (box == null)
+            {
+                Thread.Sleep(10);
+                for (int i = 0; i < Application.OpenForms.Count; i++)
+                {
+                    if (Application.OpenForms[i].Modal && Application.OpenForms[i].Visible) box = Application.OpenForms[i];
+                }
+            }
+            box.Invoke(new MethodInvoker(box.Close));
         }
 
         [Fact]
